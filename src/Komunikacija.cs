@@ -228,6 +228,7 @@ public class Komunikacija : MonoBehaviour {
 	}
 
 	public void OdaberiSliku(){
+		treba_da_bira_sliku = true;
 		Android_Simple_Funkcija ("OdaberiSliku");
 	}
 
