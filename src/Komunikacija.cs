@@ -168,7 +168,7 @@ public class Komunikacija : MonoBehaviour {
 		// object.
 		PlayerPrefs.SetString ("putanja_do_slike_iz_galerije_uredjaja", putanja);
 
-        kontrolaPocetniEkran.transform.GetComponent<kontrolaPocetniEkran>().Izabrana_Slika(string.Empty);
+        kontrolaPocetniEkran.GetComponent<kontrolaPocetniEkran>().Izabrana_Slika(string.Empty);
     }
 
 	public void PutanjaZadnjeSlike(string putanja){
