@@ -77,16 +77,16 @@ public class Komunikacija : MonoBehaviour {
 	public void Pause(){
 		// The time is stored as the binary form of a DateTime in a string, because PlayerPrefs has
 		// no long type. Resume parses it back with Convert.ToInt64.
-		PlayerPrefs.SetString("StaroVremeIzlaz", System.DateTime.Now.ToBinary().ToString());
+		PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.ToBinary().ToString());
 		PlayerPrefs.Save ();
 	}
 
 	public void Resume(){
-		DateTime novoVreme = System.DateTime.Now;
+		DateTime novoVreme = DateTime.Now;
 		// On the first run there is no saved exit time, so the default is "now", the difference is
 		// zero and no ad is shown.
 		long vremeBinarno = Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz", novoVreme.ToBinary().ToString()));
-		DateTime staroVreme = System.DateTime.FromBinary(vremeBinarno);
+		DateTime staroVreme = DateTime.FromBinary(vremeBinarno);
 		TimeSpan vremeRazlike = novoVreme.Subtract(staroVreme);
 
 		// Example: paused at 10:00 and resumed at 10:11 gives 11 minutes, so ad type 1 is
